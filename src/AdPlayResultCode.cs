@@ -1,0 +1,12 @@
+public enum AdPlayResultCode
+{
+    Finished,
+    /// <summary>
+    /// Ended early.
+    /// </summary>
+    Closed,
+    /// <summary>
+    /// Nothing to show.
+    /// </summary>
+    NoAd
+}

@@ -1,0 +1,5 @@
+public class GRewardItem
+{
+    public int id;
+    public int count;
+}

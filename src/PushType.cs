@@ -1,0 +1,5 @@
+public enum PushType
+{
+    Ad,
+    Video
+}
