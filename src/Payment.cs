@@ -47,8 +47,8 @@ internal class Payment
                     TodayPay = 0f;
                 TotalPay += item.iosPrice;
                 TodayPay += item.iosPrice;
-                Write(TotalPayKey, TotalPay.ToString(CultureInfo.InvariantCulture));
-                Write(TodayPayKey, TodayPay.ToString(CultureInfo.InvariantCulture));
+                Write(TotalPayKey, TotalPay.ToString("R", CultureInfo.InvariantCulture));
+                Write(TodayPayKey, TodayPay.ToString("R", CultureInfo.InvariantCulture));
                 Write(PayDayKey, Today);
                 PlayerPrefs.Save();
                 JALDELIX.log.SendPaymentLog(isBuyItem, cId, itemIdFor, consumePath);

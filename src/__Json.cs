@@ -21,8 +21,6 @@ internal class __Json
 
     private static object ToObject(JToken token)
     {
-        if (token == null)
-            throw new JsonException("no JSON value");
         switch (token.Type)
         {
             case JTokenType.Object:
