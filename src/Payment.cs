@@ -43,8 +43,8 @@ internal class Payment
         {
             if (paid)
             {
-                if (Read(PayDayKey) != Today)
-                    TodayPay = 0f;
+                // Reads the totals back, so a TodayPay of an earlier day starts again from 0.
+                Init();
                 TotalPay += item.iosPrice;
                 TodayPay += item.iosPrice;
                 Write(TotalPayKey, TotalPay.ToString("R", CultureInfo.InvariantCulture));
