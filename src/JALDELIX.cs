@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -283,8 +284,8 @@ public class JALDELIX
     }
 
     /// <summary>
-    /// float.TryParse uses the current culture, so the accepted decimal separator depends on the
-    /// device locale.
+    /// The server's values are read with the invariant culture, so the decimal separator is a dot
+    /// whatever the device locale.
     /// </summary>
     public static float GetServerParamF(string key, float deaultVal)
     {
@@ -294,7 +295,7 @@ public class JALDELIX
             value = serverDynamicData[key];
         }
         float intVal = -1;
-        if (float.TryParse(value, out intVal))
+        if (float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out intVal))
         {
             deaultVal = intVal;
         }
@@ -333,12 +334,12 @@ public class JALDELIX
     }
 
     /// <summary>
-    /// Unity versions that sort before "5.0" as strings report false without calling user. result
-    /// may be null.
+    /// Unity versions before 5 (by the major number, so 2017 and later pass) report false without
+    /// calling user. result may be null.
     /// </summary>
     public static void ShareFacebook(Action<bool> result, string imagePath = "")
     {
-        if (String.Compare(UnityEngine.Application.unityVersion, "5.0", true) < 0)
+        if (int.Parse(UnityEngine.Application.unityVersion.Split('.')[0]) < 5)
         {
             UnityEngine.Debug.Log("facebook分享目前支持5.0以上unity打包");
             if (result != null)
@@ -351,7 +352,7 @@ public class JALDELIX
 
     public static void ShareFacebookSlient(Action<bool> result, string imagePath = "")
     {
-        if (String.Compare(UnityEngine.Application.unityVersion, "5.0", true) < 0)
+        if (int.Parse(UnityEngine.Application.unityVersion.Split('.')[0]) < 5)
         {
             UnityEngine.Debug.Log("facebook分享目前支持5.0以上unity打包");
             if (result != null)
@@ -364,7 +365,7 @@ public class JALDELIX
 
     public static void ShareTwitter(Action<bool> result, string imagePath = "")
     {
-        if (String.Compare(UnityEngine.Application.unityVersion, "5.0", true) < 0)
+        if (int.Parse(UnityEngine.Application.unityVersion.Split('.')[0]) < 5)
         {
             UnityEngine.Debug.Log("twitter分享目前支持5.0以上unity打包");
             if (result != null)

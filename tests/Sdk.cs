@@ -39,6 +39,7 @@ static class Sdk
         IOSPushSDKManager.Instance.promotionData = "[]";
         IOSPushSDKManager.Instance.adResult = 0;
         IOSUserSDKManager.Instance.shareAnswer = "1";
+        Application.unityVersion = "5.6.7f1";
     }
 
     /// <summary>

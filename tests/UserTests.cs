@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -21,7 +22,16 @@ public class UserTests
         Assert.False(JALDELIX.GetServerParamB("minus", true));
         Assert.True(JALDELIX.GetServerParamB("word", true));
         Assert.False(JALDELIX.GetServerParamB("word", false));
-        Assert.Equal(1.5f, JALDELIX.GetServerParamF("rate", 0f));
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1.5f, JALDELIX.GetServerParamF("rate", 0f));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
         Assert.Equal(7, JALDELIX.GetServerParamI("rate", 7));
         Assert.Equal("", JALDELIX.GetServerParamS("empty", "default"));
         Assert.Equal("Ann", JALDELIX.GetServerParamS("name", "default"));
@@ -33,13 +43,18 @@ public class UserTests
     public void ShareAnswersThroughOnShareResultWhichIsThenGone()
     {
         Sdk.Start();
+        Application.unityVersion = "2017.4.1f1";
         var answers = new List<bool>();
         JALDELIX.ShareFacebook(answers.Add, "shot.png");
         JALDELIX.ShareTwitter(answers.Add);
+        JALDELIX.ShareFacebookSlient(answers.Add);
         IOSUserSDKManager.Instance.shareAnswer = "0";
         JALDELIX.ShareFacebookSlient(answers.Add);
+        IOSUserSDKManager.Instance.shareAnswer = "1";
+        Application.unityVersion = "4.7.2f1";
+        JALDELIX.ShareTwitter(answers.Add);
 
-        Assert.Equal(new[] { true, true, false }, answers);
+        Assert.Equal(new[] { true, true, true, false, false }, answers);
         Assert.Null(UnityEngine.Object.FindObjectOfType<OnShareResult>());
     }
 

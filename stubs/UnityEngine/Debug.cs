@@ -23,6 +23,9 @@ namespace UnityEngine
         /// </summary>
         public static bool isEditor { get { return false; } }
 
-        public static string unityVersion { get { return "5.6.7f1"; } }
+        /// <summary>
+        /// A test may set another version.
+        /// </summary>
+        public static string unityVersion { get; set; } = "5.6.7f1";
     }
 }
