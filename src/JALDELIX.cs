@@ -294,10 +294,10 @@ public class JALDELIX
         {
             value = serverDynamicData[key];
         }
-        float intVal = -1;
-        if (float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out intVal))
+        float floatVal = -1;
+        if (float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatVal))
         {
-            deaultVal = intVal;
+            deaultVal = floatVal;
         }
 
         return deaultVal;
