@@ -37,7 +37,7 @@ internal class __MD5Code
         // The leftover 2 or 4 bits of the final byte fill the top of the last group.
         if (sor.Length % 3 == 1) result[result.Length - 1] = (byte)((byte)(sor[sor.Length - 1] << 6) >> 2);
         else if (sor.Length % 3 == 2) result[result.Length - 1] = (byte)((byte)(sor[sor.Length - 1] << 4) >> 2);
-        for (int i = 0; i < result.Length; i++) result[i] += (byte)(60);
+        for (int i = 0; i < result.Length; i++) result[i] += 60;
         return System.Text.Encoding.UTF8.GetString(result);
     }
 
@@ -48,7 +48,7 @@ internal class __MD5Code
     {
         byte[] sor = System.Text.Encoding.UTF8.GetBytes(source);
         byte[] result = new byte[sor.Length * 3 / 4];
-        for (int i = 0; i < sor.Length; i++) sor[i] -= (byte)(60);
+        for (int i = 0; i < sor.Length; i++) sor[i] -= 60;
         for (int i = 0; i < sor.Length / 4; i++)
         {
             result[i * 3] = (byte)((byte)(sor[i * 4] << 2) + (byte)(sor[i * 4 + 1] >> 4));
